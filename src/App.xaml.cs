@@ -1,0 +1,9 @@
+using System.Windows;
+
+namespace Mafia_Control
+{
+
+    public partial class App : Application
+    {
+    }
+}
