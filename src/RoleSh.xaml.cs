@@ -1,0 +1,12 @@
+using System.Windows.Controls;
+
+namespace Mafia_Control
+{
+    public partial class RoleSh : UserControl
+    {
+        public RoleSh()
+        {
+            InitializeComponent();
+        }
+    }
+}
