@@ -114,7 +114,7 @@ namespace Mafia_Control
             }
             if (roles.Count < Mafia2 + People2)
             {
-                for (int i = 0; i <= (Mafia2 + People2) - roles.Count - 1; i++)
+                for (int i = roles.Count; i < Mafia2 + People2; i++)
                 {
                     roles.Add("Мирный");
                 }
