@@ -82,26 +82,26 @@ namespace Mafia_Control
 
         private void Show_Click(object sender, RoutedEventArgs e)
         {
+            int Mafia;
+            int People;
             try
             {
-                int Mafia = Convert.ToInt32(mafiaF.Text);
-                int People = Convert.ToInt32(peopleF.Text);
+                Mafia = Convert.ToInt32(mafiaF.Text);
+                People = Convert.ToInt32(peopleF.Text);
             }
             catch
             {
                 MessageBox.Show("Цифры где, уеба?", "Ошибка твоей жизни", MessageBoxButton.OK, MessageBoxImage.Warning);
                 return;
             }
-            int Mafia2 = Convert.ToInt32(mafiaF.Text);
-            int People2 = Convert.ToInt32(peopleF.Text);
 
             List<string> roles2 = new List<string>(allRoles);
 
-            for (int i = 0; i <= Mafia2 - 1; i++)
+            for (int i = 0; i <= Mafia - 1; i++)
             {
                 roles.Add("Мафия");
             }
-            for (int i = 0; i < People2; i++)
+            for (int i = 0; i < People; i++)
             {
                 if (roles2.Count - 1 < 0)
                 {
@@ -112,9 +112,9 @@ namespace Mafia_Control
                 roles.Add(roles2[random2]);
                 roles2.RemoveAt(random2);
             }
-            if (roles.Count < Mafia2 + People2)
+            if (roles.Count < Mafia + People)
             {
-                for (int i = roles.Count; i < Mafia2 + People2; i++)
+                for (int i = roles.Count; i < Mafia + People; i++)
                 {
                     roles.Add("Мирный");
                 }
