@@ -95,7 +95,7 @@ namespace Mafia_Control
                 return;
             }
 
-            List<string> roles2 = new List<string>(allRoles);
+            List<string> remainingRoles = new List<string>(allRoles);
 
             for (int i = 0; i <= Mafia - 1; i++)
             {
@@ -103,14 +103,14 @@ namespace Mafia_Control
             }
             for (int i = 0; i < People; i++)
             {
-                if (roles2.Count - 1 < 0)
+                if (remainingRoles.Count - 1 < 0)
                 {
                     break;
                 }
-                int random2 = random.Next(0, roles2.Count);
+                int index = random.Next(0, remainingRoles.Count);
 
-                roles.Add(roles2[random2]);
-                roles2.RemoveAt(random2);
+                roles.Add(remainingRoles[index]);
+                remainingRoles.RemoveAt(index);
             }
             if (roles.Count < Mafia + People)
             {
@@ -121,9 +121,9 @@ namespace Mafia_Control
             }
             for (int i = 0; i < roles.Count; i++)
             {
-                int random2 = random.Next(i + 1);
-                var temp = roles[random2];
-                roles[random2] = roles[i];
+                int index = random.Next(i + 1);
+                var temp = roles[index];
+                roles[index] = roles[i];
                 roles[i] = temp;
             }
             if (roles != null)
@@ -131,10 +131,10 @@ namespace Mafia_Control
                 IC.Items.Clear();
                 foreach (string role in roles)
                 {
-                    RoleSh newtodo = new RoleSh();
-                    newtodo.num.Content = $"{IC.Items.Count + 1}";
-                    newtodo.role.Content = $"{role}";
-                    IC.Items.Add(newtodo);
+                    RoleSh card = new RoleSh();
+                    card.num.Content = $"{IC.Items.Count + 1}";
+                    card.role.Content = $"{role}";
+                    IC.Items.Add(card);
                 }
                 roles.Clear();
             }
